@@ -64,8 +64,9 @@ namespace plxLibList
    httpWebRequest.PreAuthenticate = true;
    httpWebRequest.Credentials = myCredentialCache;
 
-   System.Net.WebResponse response = request.GetResponse();
-   System.IO.Stream stream = response.GetResponseStream();
+   // Disposed on every way out, so a failed read does not keep the connection
+   using System.Net.WebResponse response = request.GetResponse();
+   using System.IO.Stream stream = response.GetResponseStream();
    // Decodes with the system ANSI code page, not the charset of the response.
    System.IO.StreamReader sr = new System.IO.StreamReader(stream, System.Text.Encoding.Default);
    string result = sr.ReadToEnd();
